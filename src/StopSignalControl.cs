@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class StopSignalControl : MonoBehaviour {
+
+    public GameObject stopSignal;
+    public WheelCollider wheelRR;
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	
+	void FixedUpdate () {
+        
+    }
+}
