@@ -41,6 +41,7 @@ public class LevelLoader1 : MonoBehaviour
 			levelName = "Level" + fromLevelMapNum;
 			// fromLevelMapNum must be a number string; float.Parse throws otherwise.
 			counterLevel = float.Parse(fromLevelMapNum);
+			loadTutorial ();
 		} 
 		//	если переходим в меню
 		else if (mainMenu)
@@ -70,6 +71,7 @@ public class LevelLoader1 : MonoBehaviour
 			// counterLevel 3 gives "Level3", which is also stored for the tutorial key.
 			fromLevelMapNum = counterLevel.ToString ();
 			levelName = "Level" + fromLevelMapNum;
+			loadTutorial ();
 			
 			Debug.Log ("Loading level #" + levelName);
 		}
@@ -77,6 +79,13 @@ public class LevelLoader1 : MonoBehaviour
 		Debug.Log ("LOADING: " + levelName);
 		// The load is only queued, so the flags below are cleared before the next scene runs.
 		Application.LoadLevelAsync(levelName);
+
+		// menu or game music by the scene that loads
+		AudioEffects audioEffects = AudioEffects.getAudioEffects ();
+		if (audioEffects != null)
+		{
+			audioEffects.checkTrigger (levelName == "MainMenu" || levelName == "LevelMap" || levelName == "SubmitScore" ? "menu" : "game");
+		}
 		
 		// сбрасываем флаги перехода
 		fromLevelMap = restartLevel = levelMap = mainMenu = submit = false;
@@ -84,7 +93,7 @@ public class LevelLoader1 : MonoBehaviour
 
 
 	/// <summary>
-	/// The first time a listed level is reached, loads TutorialN instead. "Ntut" is set to "1"
+	/// The first time a listed level is reached, Start loads TutorialN instead. "Ntut" is set to "1"
 	/// before loading so the tutorial shows once.
 	/// </summary>
 	void loadTutorial()
@@ -111,7 +120,6 @@ public class LevelLoader1 : MonoBehaviour
 			{
 				saver.putKeyData (fromLevelMapNum + "tut", "1");
 				levelName = "Tutorial" + fromLevelMapNum;
-				Application.LoadLevelAsync (levelName);
 				return;
 			}
 		}
