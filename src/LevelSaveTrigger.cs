@@ -55,4 +55,15 @@ public class LevelSaveTrigger : MonoBehaviour {
 		anchor.enabled = false;
 	}
 
+	// A tap on an open level starts it through LevelLoader.
+	void OnTap(TapGesture gesture)
+	{
+		if (!blocked)
+		{
+			LevelLoader1.fromLevelMapNum = this.gameObject.name;
+			LevelLoader1.fromLevelMap = true;
+			Application.LoadLevelAsync("LevelLoader");
+		}
+	}
+
 }

@@ -28,4 +28,11 @@ public class SubmitButton : MonoBehaviour
             totalScoreLabel.text = "Total score: " + totalScore;
         }
     }
+
+    // A tap goes to the score submission through LevelLoader.
+    void OnTap(TapGesture gesture)
+    {
+        LevelLoader1.submit = true;
+        Application.LoadLevelAsync("LevelLoader");
+    }
 }
