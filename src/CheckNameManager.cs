@@ -141,7 +141,15 @@ public class CheckNameManager : MonoBehaviour
 			if (leaderBoard.getLeaderboardCallbackState () >= 0)
 			{
 				waitLeaderboard = false;
-				parseLeaderboard ();
+				// 1 has the list; 0 (failure) has none and shows the error panel.
+				if (leaderBoard.getLeaderboardCallbackState () == 1)
+				{
+					parseLeaderboard ();
+				} else
+				{
+					errorPanel.SetActive (true);
+					loadingPanel.SetActive (false);
+				}
 			}
 		}
 

@@ -53,7 +53,7 @@ public class LeaderboardTests
 	}
 
 	[Fact]
-	public void aFailingStoreShowsTheErrorPanelOnCheckAndOnSave()
+	public void aFailingStoreShowsTheErrorPanelOnCheckOnSaveAndOnTheLeaderboard()
 	{
 		submit("", Path.GetTempPath());
 		Play.run("send CheckName startCheckName Bob", "frames 1");
@@ -62,6 +62,11 @@ public class LeaderboardTests
 		submit("Ann", Path.GetTempPath());
 		Assert.NotNull(Play.find("ErrorPanel"));
 		Assert.Null(Play.find("ScoreSavedPanel"));
+		submit("Ann");
+		Environment.SetEnvironmentVariable("LEADERBOARD_STORE", Path.GetTempPath());
+		Play.run("send CheckName startShowLeaderBoard", "frames 1");
+		Assert.NotNull(Play.find("ErrorPanel"));
+		Assert.Null(Play.find("LoadingPanel"));
 	}
 
 	[Fact]
