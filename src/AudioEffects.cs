@@ -186,17 +186,15 @@ public class AudioEffects : MonoBehaviour
 		Debug.Log ("next sound: " + state + "   " + stateNext);
 		playMusic ();
 
-		float a,  b;
+		float a;
 		if (fade)
 		{
 			a = 0f;
-			b = 1f;
 			//степ для нарастания 
 			mnog = 1;
 		} else
 		{
 			a = targetMusic.volume;
-			b = 0f;
 			//степ для затухания 
 			mnog = -1f;
 		}

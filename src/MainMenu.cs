@@ -7,8 +7,7 @@ public class MainMenu : MonoBehaviour
 	private Rect ScrRect(float x, float y, float wd, float ht)
 	{
 		// Fractions of the screen become pixels: x 0.5 on a 1280-wide screen gives 640.
-		Rect scrRct = new Rect(x*Screen.width, y*Screen.height, wd*Screen.width, ht*Screen.height);
-		return scrRct;
+		return new Rect(x*Screen.width, y*Screen.height, wd*Screen.width, ht*Screen.height);
 	}
 
 
