@@ -20,8 +20,8 @@ public class AudioEffects : MonoBehaviour
 	private static  AudioEffects thisAudioEffects;
 	private float fadeIN = 0.7f;
 	private float fadeOUT = 1.0f;
-	private float controller = 1f;
-	private float mnog = 1.0f;
+	private float fadeProgress = 1f;
+	private float fadeDirection = 1.0f;
 	private float step;
 	private string state = string.Empty; //текущий трек
 	private string stateNext = string.Empty; // следующий, на который переключ.
@@ -31,7 +31,7 @@ public class AudioEffects : MonoBehaviour
 	public string gameMusic;
 	
 	private string stateMain;
-	private float volumeMng = 0.7f;
+	private float volumeScale = 0.7f;
 	
 	private Saver saver;
 
@@ -186,30 +186,30 @@ public class AudioEffects : MonoBehaviour
 		Debug.Log ("next sound: " + state + "   " + stateNext);
 		playMusic ();
 
-		float a;
+		float startVolume;
 		if (fade)
 		{
-			a = 0f;
+			startVolume = 0f;
 			//степ для нарастания 
-			mnog = 1;
+			fadeDirection = 1;
 		} else
 		{
-			a = targetMusic.volume;
+			startVolume = targetMusic.volume;
 			//степ для затухания 
-			mnog = -1f;
+			fadeDirection = -1f;
 		}
-		// Volume is scaled by volumeMng, so a full fade-in ends near 0.7, not 1.
-		targetMusic.volume = a * volumeMng;
+		// Volume is scaled by volumeScale, so a full fade-in ends near 0.7, not 1.
+		targetMusic.volume = startVolume * volumeScale;
 
 		if (!targetMusic.isPlaying)
 		{
 			targetMusic.Play ();
 		}
 
-		controller = 0f;
-		// controller moves 0.009 per frame, so a ramp takes about 112 frames, and volume moves
+		fadeProgress = 0f;
+		// fadeProgress moves 0.009 per frame, so a ramp takes about 112 frames, and volume moves
 		// 0.0063 per frame.
-		step = 0.009f * mnog;
+		step = 0.009f * fadeDirection;
 		update = true;
 		Debug.Log ("Target sound: " + targetMusic);
 	}
@@ -219,12 +219,12 @@ public class AudioEffects : MonoBehaviour
 	{
 		if (update)
 		{
-			if (controller < 1)
+			if (fadeProgress < 1)
 			{
-				targetMusic.volume += step * volumeMng;
+				targetMusic.volume += step * volumeScale;
 				// Progress is counted as an absolute value, so it ends the same way for fade-in
 				// and fade-out.
-				controller += step > 0f ? step : -step;
+				fadeProgress += step > 0f ? step : -step;
 				//выйти
 				if (targetMusic.volume <= 0f)
 				{
